@@ -1,0 +1,156 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Collections;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace WebBrowser{
+	/// <summary>
+	/// UserImageを管理するクラス（シングルトン）
+	/// </summary>
+	public class UserImageManager
+	{
+		private static UserImageManager manager = new UserImageManager();
+		private Config config = Config.GetInstance();
+
+		/*　ユーザ名や画像名：テキストファイルにして、保存する
+			画像：pngで保存する
+		*/
+
+		//UserImageを管理する
+		public ArrayList list = new ArrayList();
+		public ArrayList list2 = new ArrayList();
+		public ImageList imageList = new ImageList();
+
+		//インスタンスの取得
+		public static UserImageManager GetInstance(){
+			return manager;
+		}
+
+		//ロード時
+		public void Load(){
+			//ロード時に明示的に初期化を行う
+			//配列
+			list.Clear();
+			list2.Clear();
+
+			//images
+			imageList.Images.Clear();
+
+			if (! Directory.Exists(config.configPath + "data\\icn\\"))
+			  Directory.CreateDirectory(config.configPath + "data\\icn\\");
+			
+			//ファイル:icn.txt に保存
+			string imgsettings = config.configPath + "data\\icn\\icn.txt"; 
+
+			//テキストファイルから配列に読み込み
+			try{
+				string str = "";
+			
+				//ファイルがあれば読み込む
+				if(File.Exists(imgsettings)){
+					// Load and Save must use the same code page 932, or non-ASCII user names are
+					// read back wrongly.
+					StreamReader sr = new StreamReader(imgsettings, Encoding.GetEncoding(932)); //シフトJISの文字コードで読み込む
+					while((str = sr.ReadLine())!=null){
+						string[] splits = str.Split(new Char[]{','});
+						// A line is taken only when it splits into exactly two fields and the
+						// named image file exists; so a name or file name containing a comma, or a
+						// missing image, drops that entry.
+						if(splits.Length==2 && File.Exists(config.configPath + "data\\icn\\" + splits[1])){
+							// list, list2 and imageList grow together, so index i refers to the
+							// same user in all three; Save relies on this pairing.
+							list.Add(splits[0]);
+							list2.Add(splits[1]);
+
+							//画像インスタンスの生成
+							FileStream fs;
+							fs = new FileStream(config.configPath + "data\\icn\\" + splits[1], FileMode.Open);
+							Image img = Image.FromStream(fs);
+							imageList.Images.Add(img);
+							// The stream is closed after Image.FromStream; an exception between
+							// open and close leaves it open.
+							fs.Close();
+						}
+					}
+
+					sr.Close();
+				}
+			}
+			catch(Exception e){
+				// Any read error stops loading at that line; entries read before it stay in the
+				// lists.
+				MessageBox.Show(e.Message);
+			}
+		}
+
+		//終了時
+		public void Save(){
+			//テキストにして、ファイルに保存
+			string output = "";
+			try{
+				//配列から　文字列　へ 変換
+				for(int i=0;i<list.Count;i++){
+					// Each entry becomes "name,file" plus CRLF, the same format Load parses.
+					output += (list[i].ToString() + "," + list2[i].ToString() + "\r\n");
+				}
+			}
+			catch(Exception){}
+
+			//設定ファイル書き込み
+			if (! Directory.Exists(config.configPath + "data\\icn\\"))
+			  Directory.CreateDirectory(config.configPath + "data\\icn\\");
+			
+			string configfile = config.configPath + "data\\icn\\icn.txt";
+			//ファイル書き込み
+			try{
+				StreamWriter sw = new StreamWriter(configfile, false, Encoding.GetEncoding(932)); //シフトJISの文字コードで書き込む
+				sw.Write(output);
+				sw.Close();
+			}
+			catch(Exception){}
+		}
+
+		//ユーザアイコン
+		public UserImage GetUserImage(){
+			if (! Directory.Exists(config.configPath + "data\\icn\\"))
+			  Directory.CreateDirectory(config.configPath + "data\\icn\\");
+			
+			string fro = config.configPath + "data\\icn\\icn.obj";
+			UserImage ui = new UserImage();
+			// With no file or a failed read, a new empty UserImage is returned, never null.
+			if(File.Exists(fro)){
+				try{
+					//Stream（Serializable）を開く
+					FileStream fs = new FileStream(fro, FileMode.Open, FileAccess.Read);
+					BinaryFormatter formatter = new BinaryFormatter();
+					ui = (UserImage)formatter.Deserialize(fs);
+					fs.Close();
+				}
+				catch(Exception){}
+			}
+			return ui;
+		}
+
+
+		//引数をuiに設定する
+		public void SetUserImage(UserImage ui){
+			if (! Directory.Exists(config.configPath + "data\\icn\\"))
+			  Directory.CreateDirectory(config.configPath + "data\\icn\\");
+
+			string to = config.configPath + "data\\icn\\icn.obj";
+			try{
+				//file をストリーム（Serializable可能）と同一視して、BinaryFormatterで変換し、使える形に変換する。
+				//シリアライズして出力
+				//ファイルの中身はBinary
+				FileStream fs = new FileStream(to, FileMode.Create, FileAccess.Write);
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Serialize(fs, ui);
+				fs.Close();
+			}
+			catch(Exception){}
+		}
+	}
+}
