@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.IO;
+using System.Text;
+using Xunit;
+
+namespace WebBrowser.Tests
+{
+    public class StoreTests
+    {
+        [Fact]
+        public void EncryptThenDecryptGivesTheFileBack()
+        {
+            string plain = FormTests.UseTempFolder() + "a.ini";
+            File.WriteAllText(plain, "DateFormat=YYYY年MM月DD日\r\n", Encoding.GetEncoding(932));
+            Encrypt.EncryptFile(plain, "CONFIG_FILE_PASSWORD");
+            Assert.NotEqual(File.ReadAllBytes(plain), File.ReadAllBytes(plain + ".enc"));
+            File.Delete(plain);
+            Encrypt.DecryptFile(plain + ".enc", "CONFIG_FILE_PASSWORD");
+            Assert.Equal("DateFormat=YYYY年MM月DD日\r\n", File.ReadAllText(plain, Encoding.GetEncoding(932)));
+        }
+
+        [Fact]
+        public void TreeFileIsWrittenOnlyWhenMissingAndRemoved()
+        {
+            string tree = Path.Combine(FormTests.UseTempFolder(), "data", "param", "tree.xml");
+            TreeManager manager = TreeManager.GetInstance();
+            manager.FileCheck();
+            Assert.Contains("<node text=\"トップ\" imageindex=\"0\" tag=\"top\">", File.ReadAllText(tree, Encoding.GetEncoding(932)));
+            File.WriteAllText(tree, "<TreeView></TreeView>");
+            manager.FileCheck();
+            Assert.Equal("<TreeView></TreeView>", File.ReadAllText(tree));
+            manager.Remove();
+            Assert.False(File.Exists(tree));
+        }
+
+        [Fact]
+        public void UserImagesSaveThenLoadDropsLinesWithoutImage()
+        {
+            string icn = Path.Combine(FormTests.UseTempFolder(), "data", "icn");
+            Directory.CreateDirectory(icn);
+            using (Bitmap bitmap = new Bitmap(4, 4))
+            {
+                bitmap.Save(Path.Combine(icn, "a.png"), System.Drawing.Imaging.ImageFormat.Png);
+            }
+            UserImageManager manager = UserImageManager.GetInstance();
+            manager.list.Clear();
+            manager.list2.Clear();
+            manager.list.Add("ユーザ");
+            manager.list2.Add("a.png");
+            manager.list.Add("ghost");
+            manager.list2.Add("missing.png");
+            manager.Save();
+            manager.Load();
+            Assert.Equal(new object[] { "ユーザ" }, manager.list.ToArray());
+            Assert.Equal(new object[] { "a.png" }, manager.list2.ToArray());
+            Assert.Single(manager.imageList.Images);
+        }
+    }
+}
