@@ -157,8 +157,7 @@ namespace WebBrowser
 
 		/// <summary>
 		/// Writes every persisted key as key=value in Shift_JIS, encrypts the file, then deletes
-		/// the plain copy. The five colours other than bgColor are not written, so a later load in
-		/// a new process leaves them at their declared defaults.
+		/// the plain copy.
 		/// </summary>
 		public void Save()
 		{
@@ -176,10 +175,16 @@ namespace WebBrowser
 // Code page 932 is Shift_JIS. Load decodes with the same page, so Japanese values such as
 // DateFormat and twitter_kankaku survive the round trip only while both sides match.
 Encoding sjisEnc = Encoding.GetEncoding(932);
-			// Passing false overwrites any plain file left behind. A value containing a line break
-			// or '=' will not read back as written (see Load).
+			// Passing false overwrites any plain file left behind. A value containing a line break,
+			// or an '=' under a key that Load does not read through GetValue, will not read back as
+			// written (see Load).
 			StreamWriter stw = new StreamWriter(dataPath + "\\twconfig.ini", false, sjisEnc);
 			stw.WriteLine("bgColor=" + hexBgColor);
+			stw.WriteLine("textColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", textColor.R, textColor.G, textColor.B));
+			stw.WriteLine("hiTextColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", hiTextColor.R, hiTextColor.G, hiTextColor.B));
+			stw.WriteLine("hiBgColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", hiBgColor.R, hiBgColor.G, hiBgColor.B));
+			stw.WriteLine("henTextColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", henTextColor.R, henTextColor.G, henTextColor.B));
+			stw.WriteLine("henBgColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", henBgColor.R, henBgColor.G, henBgColor.B));
 			stw.WriteLine("loginname_off=" + loginname_off);
 			stw.WriteLine("password_off=" + password_off);
 			stw.WriteLine("window_width=" + window_width);
@@ -288,11 +293,10 @@ Encoding sjisEnc = Encoding.GetEncoding(932);
 				StreamReader srData = new StreamReader(dataPath + "\\twconfig.ini", sjisEnc);
 				string data = srData.ReadToEnd();
 				srData.Close();
-				// WriteLine ends lines with CR LF, so dropping LF and splitting on CR yields one
-				// entry per line. A file using LF alone comes through as a single line and sets
-				// nothing.
-				data = data.Replace("\n", "");
-				string[] splitInputLines = data.Split('\r');
+				// WriteLine ends lines with CR LF on Windows and LF alone under Mono on Linux, so
+				// dropping CR and splitting on LF yields one entry per line for either file.
+				data = data.Replace("\r", "");
+				string[] splitInputLines = data.Split('\n');
 				string str;
 				string[] s;
 				foreach (string inputLine in splitInputLines)
@@ -301,9 +305,10 @@ Encoding sjisEnc = Encoding.GetEncoding(932);
 					// survive a save and load.
 					str = inputLine.Trim();
 					s = str.Split('=');
-					// Only lines with exactly one '=' are applied. Blank lines, unknown keys and
-					// any value that itself contains '=' are skipped, leaving the field unchanged.
-					if (s.Length == 2)
+					// Only lines with at least one '=' are applied. Blank lines and unknown keys
+					// are skipped, leaving the field unchanged. A value that itself contains '='
+					// is kept whole by the keys read through GetValue; the others take s[1].
+					if (s.Length >= 2)
 					{
 						if (s[0].Equals("loginname_off"))
 						{

@@ -20,6 +20,24 @@ namespace WebBrowser.Tests
         }
 
         [Fact]
+        public void ConfigSaveThenReloadBringsSettingsBack()
+        {
+            FormTests.UseTempFolder();
+            Config config = Config.GetInstance();
+            config.sound_flg = "0";
+            config.hiBgColor = Color.FromArgb(1, 2, 3);
+            config.csv_path = @"C:\a=b.csv";
+            config.Save();
+            config.sound_flg = "1";
+            config.hiBgColor = Color.Blue;
+            config.csv_path = "";
+            config.Reload();
+            Assert.Equal("0", config.sound_flg);
+            Assert.Equal(Color.FromArgb(1, 2, 3).ToArgb(), config.hiBgColor.ToArgb());
+            Assert.Equal(@"C:\a=b.csv", config.csv_path);
+        }
+
+        [Fact]
         public void TreeFileIsWrittenOnlyWhenMissingAndRemoved()
         {
             string tree = Path.Combine(FormTests.UseTempFolder(), "data", "param", "tree.xml");
