@@ -119,7 +119,7 @@ namespace WebBrowser
                     eucsbytes += 2;
                     i++;
                 }
-                else if (((total - 2) > i) && check_1 == 0x8E && (check_2 >= 0xA1 && check_2 <= 0xFE))
+                else if (((total - 2) > i) && check_1 == 0x8F && (check_2 >= 0xA1 && check_2 <= 0xFE))
                 {
                     if ((byts[i + 2] >= 0xa1 && byts[i + 2] <= 0xfe))
                     {

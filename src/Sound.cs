@@ -78,12 +78,11 @@ namespace WebBrowser
                 }
                 else if (i == 20)
                 {
-                    // DateTime.Hour runs from 0 to 23. Hours 1 to 12 give the morning clip and 13
-                    // to 23 the other. Hour 0 matches neither branch, so this code picks no clip
-                    // then.
+                    // DateTime.Hour runs from 0 to 23. Hours 0 to 12 give the morning clip and 13
+                    // to 23 the other.
                     DateTime hour = DateTime.Now;
                     int h = hour.Hour;
-                    if (h > 0 && h <= 12)
+                    if (h >= 0 && h <= 12)
                     {
                         this.stream = this.assembly.GetManifestResourceStream("WebBrowser.snd.goodmorning.wav");
                     }

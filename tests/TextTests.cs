@@ -43,8 +43,9 @@ namespace WebBrowser.Tests
         }
 
         [Fact]
-        public void CheckEncodeGivesNullForBinary()
+        public void CheckEncodeOnRawBytes()
         {
+            Assert.Equal(51932, CheckEncode.GetCode(new byte[] { 0x8F, 0xB0, 0xA1, 0x8F, 0xB0, 0xA2 }).CodePage);
             Assert.Null(CheckEncode.GetCode(new byte[] { 0x01, 0x02, 0x80, 0x41 }));
         }
     }
