@@ -168,10 +168,6 @@ namespace WebBrowser
 			{
 				Directory.CreateDirectory(dataPath);
 			}
-			// Writes #RRGGBB with two upper-case hex digits per channel. For example, the default
-			// (255, 255, 206) becomes #FFFFCE, which ColorTranslator.FromHtml reads back. Alpha is
-			// dropped.
-			string hexBgColor = string.Format("#{0:X2}{1:X2}{2:X2}", bgColor.R, bgColor.G, bgColor.B);
 // Code page 932 is Shift_JIS. Load decodes with the same page, so Japanese values such as
 // DateFormat and twitter_kankaku survive the round trip only while both sides match.
 Encoding sjisEnc = Encoding.GetEncoding(932);
@@ -179,12 +175,12 @@ Encoding sjisEnc = Encoding.GetEncoding(932);
 			// or an '=' under a key that Load does not read through GetValue, will not read back as
 			// written (see Load).
 			StreamWriter stw = new StreamWriter(dataPath + "\\twconfig.ini", false, sjisEnc);
-			stw.WriteLine("bgColor=" + hexBgColor);
-			stw.WriteLine("textColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", textColor.R, textColor.G, textColor.B));
-			stw.WriteLine("hiTextColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", hiTextColor.R, hiTextColor.G, hiTextColor.B));
-			stw.WriteLine("hiBgColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", hiBgColor.R, hiBgColor.G, hiBgColor.B));
-			stw.WriteLine("henTextColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", henTextColor.R, henTextColor.G, henTextColor.B));
-			stw.WriteLine("henBgColor=" + string.Format("#{0:X2}{1:X2}{2:X2}", henBgColor.R, henBgColor.G, henBgColor.B));
+			stw.WriteLine("bgColor=" + ToHex(bgColor));
+			stw.WriteLine("textColor=" + ToHex(textColor));
+			stw.WriteLine("hiTextColor=" + ToHex(hiTextColor));
+			stw.WriteLine("hiBgColor=" + ToHex(hiBgColor));
+			stw.WriteLine("henTextColor=" + ToHex(henTextColor));
+			stw.WriteLine("henBgColor=" + ToHex(henBgColor));
 			stw.WriteLine("loginname_off=" + loginname_off);
 			stw.WriteLine("password_off=" + password_off);
 			stw.WriteLine("window_width=" + window_width);
@@ -274,6 +270,16 @@ Encoding sjisEnc = Encoding.GetEncoding(932);
 			// exception before this point leaves it on disk.
 			Encrypt.EncryptFile(dataPath + "\\twconfig.ini", "CONFIG_FILE_PASSWORD");
 			File.Delete(dataPath + "\\twconfig.ini");
+		}
+
+		/// <summary>
+		/// Writes #RRGGBB with two upper-case hex digits per channel. For example, the default
+		/// bgColor (255, 255, 206) becomes #FFFFCE, which ColorTranslator.FromHtml reads back.
+		/// Alpha is dropped.
+		/// </summary>
+		private static string ToHex(Color color)
+		{
+			return string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
 		}
 
 		/// <summary>
