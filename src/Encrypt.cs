@@ -48,16 +48,18 @@ namespace WebBrowser
             {
                 fn = fileName + ".dec";
             }
-            StreamWriter sw = new StreamWriter(fn, false, Encoding.GetEncoding("sjis"));
-            StreamReader sr = new StreamReader(cs, Encoding.GetEncoding("sjis"));
-
-            sw.Write(sr.ReadToEnd());
-            sw.Flush();
-            sr.Close();
-            sw.Close();
-
-            cs.Close();
-            fs.Close();
+            // The bytes are copied as they are, so any file comes back as it was encrypted.
+            FileStream sw = new FileStream(fn, FileMode.Create, FileAccess.Write);
+            try
+            {
+                cs.CopyTo(sw);
+                cs.Close();
+            }
+            finally
+            {
+                sw.Close();
+                fs.Close();
+            }
         }
 
         private static byte[] ResizeBytesArray(byte[] bytes, int newSize)

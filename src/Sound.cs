@@ -287,17 +287,18 @@ namespace WebBrowser
         {
             try
             {
-                if (this.stream != null)
+                // The worker takes the stream out of the field, so no other worker plays or
+                // closes it again, and a Play call during this clip keeps its own stream.
+                Stream stream = Interlocked.Exchange(ref this.stream, null);
+                if (stream != null)
                 {
-                    SoundPlayer player = new SoundPlayer(this.stream);
+                    SoundPlayer player = new SoundPlayer(stream);
                     player.PlaySync();
-                    // The player and stream are released after playback. The field is then
-                    // cleared, so a finished stream is not played again.
+                    // The player and stream are released after playback.
                     player.Dispose();
-                    this.stream.Close();
-                    this.stream = null;
-                    // The follow-up worker plays a stream set by a Play call made during this
-                    // clip, or returns at once when the field is null.
+                    stream.Close();
+                    // The follow-up worker plays a stream that a Play call set and its own
+                    // worker has not taken yet, or returns at once when the field is null.
                     this.thread = new Thread(new ThreadStart(this.worker));
                     this.thread.Start();
                 }

@@ -14,6 +14,8 @@ namespace WebBrowser
                 if (str.Length > 0 && index == str.Length - 1)
                 {
                     str = str.Substring(0, str.Length - 1);
+                    // Start over, so trailing marks are removed in any order.
+                    i = -1;
                 }
             }
 

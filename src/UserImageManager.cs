@@ -54,29 +54,31 @@ namespace WebBrowser{
 					// Load and Save must use the same code page 932, or non-ASCII user names are
 					// read back wrongly.
 					StreamReader sr = new StreamReader(imgsettings, Encoding.GetEncoding(932)); //シフトJISの文字コードで読み込む
-					while((str = sr.ReadLine())!=null){
-						string[] splits = str.Split(new Char[]{','});
-						// A line is taken only when it splits into exactly two fields and the
-						// named image file exists; so a name or file name containing a comma, or a
-						// missing image, drops that entry.
-						if(splits.Length==2 && File.Exists(config.configPath + "data\\icn\\" + splits[1])){
-							// list, list2 and imageList grow together, so index i refers to the
-							// same user in all three; Save relies on this pairing.
-							list.Add(splits[0]);
-							list2.Add(splits[1]);
+					try{
+						while((str = sr.ReadLine())!=null){
+							string[] splits = str.Split(new Char[]{','});
+							// A line is taken only when it splits into exactly two fields and the
+							// named image file exists; so a name or file name containing a comma, or a
+							// missing image, drops that entry.
+							if(splits.Length==2 && File.Exists(config.configPath + "data\\icn\\" + splits[1])){
+								// list, list2 and imageList grow together, so index i refers to the
+								// same user in all three; Save relies on this pairing.
+								list.Add(splits[0]);
+								list2.Add(splits[1]);
 
-							//画像インスタンスの生成
-							FileStream fs;
-							fs = new FileStream(config.configPath + "data\\icn\\" + splits[1], FileMode.Open);
-							Image img = Image.FromStream(fs);
-							imageList.Images.Add(img);
-							// The stream is closed after Image.FromStream; an exception between
-							// open and close leaves it open.
-							fs.Close();
+								//画像インスタンスの生成
+								// The image reads its stream for as long as it lives, so the file is read
+								// whole into a memory stream that stays open with the image.
+								MemoryStream fs;
+								fs = new MemoryStream(File.ReadAllBytes(config.configPath + "data\\icn\\" + splits[1]));
+								Image img = Image.FromStream(fs);
+								imageList.Images.Add(img);
+							}
 						}
 					}
-
-					sr.Close();
+					finally{
+						sr.Close();
+					}
 				}
 			}
 			catch(Exception e){
@@ -107,8 +109,12 @@ namespace WebBrowser{
 			//ファイル書き込み
 			try{
 				StreamWriter sw = new StreamWriter(configfile, false, Encoding.GetEncoding(932)); //シフトJISの文字コードで書き込む
-				sw.Write(output);
-				sw.Close();
+				try{
+					sw.Write(output);
+				}
+				finally{
+					sw.Close();
+				}
 			}
 			catch(Exception){}
 		}
@@ -125,9 +131,13 @@ namespace WebBrowser{
 				try{
 					//Stream（Serializable）を開く
 					FileStream fs = new FileStream(fro, FileMode.Open, FileAccess.Read);
-					BinaryFormatter formatter = new BinaryFormatter();
-					ui = (UserImage)formatter.Deserialize(fs);
-					fs.Close();
+					try{
+						BinaryFormatter formatter = new BinaryFormatter();
+						ui = (UserImage)formatter.Deserialize(fs);
+					}
+					finally{
+						fs.Close();
+					}
 				}
 				catch(Exception){}
 			}
@@ -146,9 +156,13 @@ namespace WebBrowser{
 				//シリアライズして出力
 				//ファイルの中身はBinary
 				FileStream fs = new FileStream(to, FileMode.Create, FileAccess.Write);
-				BinaryFormatter formatter = new BinaryFormatter();
-				formatter.Serialize(fs, ui);
-				fs.Close();
+				try{
+					BinaryFormatter formatter = new BinaryFormatter();
+					formatter.Serialize(fs, ui);
+				}
+				finally{
+					fs.Close();
+				}
 			}
 			catch(Exception){}
 		}

@@ -17,6 +17,12 @@ namespace WebBrowser.Tests
             File.Delete(plain);
             Encrypt.DecryptFile(plain + ".enc", "CONFIG_FILE_PASSWORD");
             Assert.Equal("DateFormat=YYYY年MM月DD日\r\n", File.ReadAllText(plain, Encoding.GetEncoding(932)));
+
+            byte[] notShiftJis = { 0x80, 0xA0, 0xFD, 0xFF, 0x00, 0x82 };
+            File.WriteAllBytes(plain, notShiftJis);
+            Encrypt.EncryptFile(plain, "CONFIG_FILE_PASSWORD");
+            Encrypt.DecryptFile(plain + ".enc", "CONFIG_FILE_PASSWORD");
+            Assert.Equal(notShiftJis, File.ReadAllBytes(plain));
         }
 
         [Fact]
