@@ -49,15 +49,15 @@ namespace WebBrowser
                 fn = fileName + ".dec";
             }
             // The bytes are copied as they are, so any file comes back as it was encrypted.
-            FileStream sw = new FileStream(fn, FileMode.Create, FileAccess.Write);
+            FileStream destStream = new FileStream(fn, FileMode.Create, FileAccess.Write);
             try
             {
-                cs.CopyTo(sw);
+                cs.CopyTo(destStream);
                 cs.Close();
             }
             finally
             {
-                sw.Close();
+                destStream.Close();
                 fs.Close();
             }
         }
