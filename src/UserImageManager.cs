@@ -20,8 +20,8 @@ namespace WebBrowser{
 		*/
 
 		//UserImageを管理する
-		public ArrayList list = new ArrayList();
-		public ArrayList list2 = new ArrayList();
+		public ArrayList userNames = new ArrayList();
+		public ArrayList fileNames = new ArrayList();
 		public ImageList imageList = new ImageList();
 
 		//インスタンスの取得
@@ -33,8 +33,8 @@ namespace WebBrowser{
 		public void Load(){
 			//ロード時に明示的に初期化を行う
 			//配列
-			list.Clear();
-			list2.Clear();
+			userNames.Clear();
+			fileNames.Clear();
 
 			//images
 			imageList.Images.Clear();
@@ -61,17 +61,16 @@ namespace WebBrowser{
 							// named image file exists; so a name or file name containing a comma, or a
 							// missing image, drops that entry.
 							if(splits.Length==2 && File.Exists(config.configPath + "data\\icn\\" + splits[1])){
-								// list, list2 and imageList grow together, so index i refers to the
+								// userNames, fileNames and imageList grow together, so index i refers to the
 								// same user in all three; Save relies on this pairing.
-								list.Add(splits[0]);
-								list2.Add(splits[1]);
+								userNames.Add(splits[0]);
+								fileNames.Add(splits[1]);
 
 								//画像インスタンスの生成
 								// The image reads its stream for as long as it lives, so the file is read
 								// whole into a memory stream that stays open with the image.
-								MemoryStream fs;
-								fs = new MemoryStream(File.ReadAllBytes(config.configPath + "data\\icn\\" + splits[1]));
-								Image img = Image.FromStream(fs);
+								MemoryStream ms = new MemoryStream(File.ReadAllBytes(config.configPath + "data\\icn\\" + splits[1]));
+								Image img = Image.FromStream(ms);
 								imageList.Images.Add(img);
 							}
 						}
@@ -94,9 +93,9 @@ namespace WebBrowser{
 			string output = "";
 			try{
 				//配列から　文字列　へ 変換
-				for(int i=0;i<list.Count;i++){
+				for(int i=0;i<userNames.Count;i++){
 					// Each entry becomes "name,file" plus CRLF, the same format Load parses.
-					output += (list[i].ToString() + "," + list2[i].ToString() + "\r\n");
+					output += (userNames[i].ToString() + "," + fileNames[i].ToString() + "\r\n");
 				}
 			}
 			catch(Exception){}
@@ -124,13 +123,13 @@ namespace WebBrowser{
 			if (! Directory.Exists(config.configPath + "data\\icn\\"))
 			  Directory.CreateDirectory(config.configPath + "data\\icn\\");
 			
-			string fro = config.configPath + "data\\icn\\icn.obj";
+			string from = config.configPath + "data\\icn\\icn.obj";
 			UserImage ui = new UserImage();
 			// With no file or a failed read, a new empty UserImage is returned, never null.
-			if(File.Exists(fro)){
+			if(File.Exists(from)){
 				try{
 					//Stream（Serializable）を開く
-					FileStream fs = new FileStream(fro, FileMode.Open, FileAccess.Read);
+					FileStream fs = new FileStream(from, FileMode.Open, FileAccess.Read);
 					try{
 						BinaryFormatter formatter = new BinaryFormatter();
 						ui = (UserImage)formatter.Deserialize(fs);

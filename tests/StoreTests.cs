@@ -67,16 +67,16 @@ namespace WebBrowser.Tests
                 bitmap.Save(Path.Combine(icn, "a.png"), System.Drawing.Imaging.ImageFormat.Png);
             }
             UserImageManager manager = UserImageManager.GetInstance();
-            manager.list.Clear();
-            manager.list2.Clear();
-            manager.list.Add("ユーザ");
-            manager.list2.Add("a.png");
-            manager.list.Add("ghost");
-            manager.list2.Add("missing.png");
+            manager.userNames.Clear();
+            manager.fileNames.Clear();
+            manager.userNames.Add("ユーザ");
+            manager.fileNames.Add("a.png");
+            manager.userNames.Add("ghost");
+            manager.fileNames.Add("missing.png");
             manager.Save();
             manager.Load();
-            Assert.Equal(new object[] { "ユーザ" }, manager.list.ToArray());
-            Assert.Equal(new object[] { "a.png" }, manager.list2.ToArray());
+            Assert.Equal(new object[] { "ユーザ" }, manager.userNames.ToArray());
+            Assert.Equal(new object[] { "a.png" }, manager.fileNames.ToArray());
             Assert.Single(manager.imageList.Images);
         }
     }
