@@ -25,7 +25,7 @@ namespace WebBrowser
         /// Clips are read from the entry executable's manifest resources. Each name below must
         /// match a resource embedded there.
         /// </summary>
-        System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
+        Assembly assembly = Assembly.GetEntryAssembly();
         private Config config = Config.GetInstance();
 
         private Sound()
@@ -80,8 +80,7 @@ namespace WebBrowser
                 {
                     // DateTime.Hour runs from 0 to 23. Hours 0 to 12 give the morning clip and 13
                     // to 23 the other.
-                    DateTime hour = DateTime.Now;
-                    int h = hour.Hour;
+                    int h = DateTime.Now.Hour;
                     if (h >= 0 && h <= 12)
                     {
                         this.stream = this.assembly.GetManifestResourceStream("WebBrowser.snd.goodmorning.wav");
