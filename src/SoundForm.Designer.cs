@@ -144,6 +144,5 @@ namespace WebBrowser
         private Button closeButton;
         private CheckBox sound_ckb;
         private Button button2;
-        private int index;
     }
 }
