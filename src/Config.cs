@@ -77,7 +77,7 @@ namespace WebBrowser
 		public string IsComment = "false";
 		public string Carrier = "0";
 		public string DateStr = "";
-		public string ClickCount = "" + 0;
+		public string ClickCount = "0";
 		public string SelectedPath = ".";
 		public string SaveHPDir = "";
 		public string cdisp_flg = "1";
