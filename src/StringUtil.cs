@@ -22,7 +22,7 @@ namespace WebBrowser
             return str;
         }
 
-        public static string CovertMozi(string str)
+        public static string ConvertMozi(string str)
         {
             str = str.Replace("ī", "i");
             str = str.Replace("ā", "a");

@@ -28,7 +28,7 @@ namespace WebBrowser.Tests
         {
             Assert.Equal("abc", StringUtil.RemoveKigou("abc)."));
             Assert.Equal("a(b", StringUtil.RemoveKigou("a(b"));
-            Assert.Equal("Tokyo-e", StringUtil.CovertMozi("Tōkyō—é!"));
+            Assert.Equal("Tokyo-e", StringUtil.ConvertMozi("Tōkyō—é!"));
         }
 
         [Theory]
